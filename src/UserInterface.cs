@@ -492,15 +492,15 @@ public class UserInterface : MonoBehaviour
 		}
 	
 		}
-		// Level5 makes targets flee on every score. When the score reaches 2000 the mission fails,
-		// it does not complete.
+		// Level5 makes targets flee on every score. When the score reaches 2000 the last target is
+		// down and the mission completes.
 		if (Application.loadedLevelName.ToString().Equals("Level5")) {
 			run();
 			if (score == 1000){
 				Invoke("actioncamtrue",1f);
 			}
 			if (score == 2000) {
-				LevelFailDelayFun();
+				LevelComDelayFun();
 			}
 		}
 
