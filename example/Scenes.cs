@@ -52,7 +52,7 @@ public static class Scenes
 
 	static void Level1()
 	{
-		UserInterface ui = Level(true);
+		Level(true);
 		GameObject soldier = Walker<iMove>("Soldier", "Untagged", true, new Vector3(0f, 0f, 20f), 1000f, 0f, 0f, 0f);
 
 		GameObject bullet = Make("Bullet", null, false);
@@ -63,12 +63,15 @@ public static class Scenes
 		actionCam.AddComponent<Animation>();
 		actionCam.AddComponent<myActionCam>().enemy = soldier;
 
-		Make("Death", null, false).AddComponent<Animation>();
-		Fill(FindAny("Death").AddComponent<deathspeed>());
-		Make("ActivateMe", null, false).AddComponent<activateMe>();
-		Make("Projector", FindAny("ActivateMe")).AddComponent<Projector>().enabled = false;
-		Make("Emitter", null, false).AddComponent<ParticleEmitter>();
-		FindAny("Emitter").AddComponent<destroyme>();
+		GameObject death = Make("Death", null, false);
+		death.AddComponent<Animation>();
+		Fill(death.AddComponent<deathspeed>());
+		GameObject activate = Make("ActivateMe", null, false);
+		activate.AddComponent<activateMe>();
+		Make("Projector", activate).AddComponent<Projector>().enabled = false;
+		GameObject emitter = Make("Emitter", null, false);
+		emitter.AddComponent<ParticleEmitter>();
+		emitter.AddComponent<destroyme>();
 		Make("RotateBullet", null, false).AddComponent<rotatebullet>();
 		smoothlookAtCS look = Make("LookAt", null, false).AddComponent<smoothlookAtCS>();
 		look.target = Make("LookTarget").transform;
