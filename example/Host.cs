@@ -140,7 +140,6 @@ public static class Host
 	{
 		if (value is IEnumerable list && !(value is string)) return "[" + string.Join(", ", list.Cast<object>().Select(Format)) + "]";
 		if (value is float f) return Math.Round(f, 3).ToString(CultureInfo.InvariantCulture);
-		if (value is double d) return Math.Round(d, 3).ToString(CultureInfo.InvariantCulture);
 		return Convert.ToString(value, CultureInfo.InvariantCulture);
 	}
 }
