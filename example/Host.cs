@@ -119,6 +119,9 @@ public static class Host
 	static void Show(GameObject go)
 	{
 		write(go.name + (go.activeInHierarchy ? " active" : " inactive"));
+		write("  position=" + Format(go.transform.position));
+		write("  rotation=" + Format(go.transform.rotation));
+		if (go.transform.parent != null) write("  parent=" + go.transform.parent.name);
 		foreach (Component c in go.GetComponents<Component>())
 		{
 			if (c is Transform) continue;
@@ -133,13 +136,20 @@ public static class Host
 	static bool Printable(Type t)
 	{
 		if (t.IsArray) t = t.GetElementType();
-		return t.IsPrimitive || t == typeof(string);
+		return t.IsPrimitive || t == typeof(string) || Numbers(t);
+	}
+
+	// A struct of numbers, such as Vector3, Quaternion or Color.
+	static bool Numbers(Type t)
+	{
+		return t.IsValueType && !t.IsPrimitive && !t.IsEnum && t.GetFields(BindingFlags.Public | BindingFlags.Instance).All(f => f.FieldType.IsPrimitive);
 	}
 
 	static string Format(object value)
 	{
 		if (value is IEnumerable list && !(value is string)) return "[" + string.Join(", ", list.Cast<object>().Select(Format)) + "]";
 		if (value is float f) return Math.Round(f, 3).ToString(CultureInfo.InvariantCulture);
+		if (value != null && Numbers(value.GetType())) return "(" + string.Join(", ", value.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Select(n => Format(n.GetValue(value)))) + ")";
 		return Convert.ToString(value, CultureInfo.InvariantCulture);
 	}
 }
