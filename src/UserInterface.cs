@@ -315,7 +315,7 @@ public class UserInterface : MonoBehaviour
 				
 				levelFailBool = true;
 				
-			if (!levelCompBool || !pauseBool) {
+			if (!levelCompBool && !pauseBool) {
 					
 					Invoke("LevelFailfun", 2f);	
 			}
@@ -338,7 +338,8 @@ public class UserInterface : MonoBehaviour
      
 		
 		// Each call removes at most one object tagged "Civilian", so two calls remove at most two.
-		Destroy (GameObject.FindGameObjectWithTag("Civilian"));
+		// The first goes at once, so the second lookup finds another.
+		DestroyImmediate (GameObject.FindGameObjectWithTag("Civilian"));
 		Destroy (GameObject.FindGameObjectWithTag("Civilian"));
 			
 		// The flag is read here to show the panel and cleared further down. Keep these two checks
@@ -395,7 +396,7 @@ public class UserInterface : MonoBehaviour
 	{
 		
 		levelCompBool = true;
-		if (!levelFailBool || !pauseBool) {	
+		if (!levelFailBool && !pauseBool) {	
 			Invoke("LevelComFun", 2f);	
 		}
 		

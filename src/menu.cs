@@ -792,6 +792,14 @@ public class menu : MonoBehaviour
                 purchasebtn3.SetActive(false);
                 nextbtn3.SetActive(true);
                 highscroe.text = "" + purchase;
+                if (store == true)
+                {
+                    purchased.SetActive(true);
+                }
+                else
+                {
+                    purchased.SetActive(false);
+                }
 
 
             }
@@ -801,14 +809,6 @@ public class menu : MonoBehaviour
                 errorbtnclick();
                 PlusBtnClick();
                 ShowCashMessage();
-                if (store == true)
-                {
-                    purchased.SetActive(true);
-                }
-                else
-                {
-                    purchased.SetActive(false);
-                }
             }
         }
         if (GunHanddle.gunnumber == 4)
@@ -847,13 +847,6 @@ public class menu : MonoBehaviour
                 purchasebtn5.SetActive(false);
                 nextbtn5.SetActive(true);
                 highscroe.text = "" + purchase;
-            }
-            else
-            {
-
-                errorbtnclick();
-                PlusBtnClick();
-                ShowCashMessage();
                 if (store == true)
                 {
                     purchased.SetActive(true);
@@ -862,6 +855,13 @@ public class menu : MonoBehaviour
                 {
                     purchased.SetActive(false);
                 }
+            }
+            else
+            {
+
+                errorbtnclick();
+                PlusBtnClick();
+                ShowCashMessage();
             }
         }
     }
@@ -962,6 +962,7 @@ public class menu : MonoBehaviour
         {
             gun1Detail.SetActive(true);
             y1.SetActive(true);
+            nextbtn0.SetActive(true);
 
         }
         if (levelSelection == false)
@@ -1404,8 +1405,8 @@ public class menu : MonoBehaviour
     }
 
     /// <summary>
-    /// Clicking the "on" icon sets the saved sound level to 0. Later click sounds read that key and
-    /// so play silent.
+    /// Clicking the "on" icon sets cam2 and the saved sound level to 0. Later click sounds read that
+    /// key and so play silent.
     /// </summary>
     public void sound_on_btn_click(Image bar)
     {
@@ -1414,6 +1415,7 @@ public class menu : MonoBehaviour
             bar.fillAmount = 0f;
 
         PlayerPrefs.SetFloat("sound", bar.fillAmount);
+        cam2.audio.volume = PlayerPrefs.GetFloat("sound");
         if (PlayerPrefs.GetFloat("sound") == 0)
         {
             soundon.SetActive(false);
@@ -1456,7 +1458,7 @@ public class menu : MonoBehaviour
         PlayerPrefs.SetFloat("sound", bar.fillAmount);
         soundon.SetActive(true);
         soundoff.SetActive(false);
-        PlayerPrefs.GetFloat("sound");
+        cam2.audio.volume = PlayerPrefs.GetFloat("sound");
     }
     public void soundDecrease(Image bar)
     {
@@ -1469,6 +1471,7 @@ public class menu : MonoBehaviour
 
         }
         PlayerPrefs.SetFloat("sound", bar.fillAmount);
+        cam2.audio.volume = PlayerPrefs.GetFloat("sound");
     }
 
     /// <summary>
@@ -1540,9 +1543,11 @@ public class menu : MonoBehaviour
     public void nobtnclick()
     {
         AudioSource.PlayClipAtPoint(click, cam.transform.position, PlayerPrefs.GetFloat("sound"));
+        quitDialog = false;
         quitGO.SetActive(false);
         menuButtonGm.SetActive(true);
         title.SetActive(true);
+        cash.SetActive(true);
     }
     public void morebtnclick()
     {

@@ -21,8 +21,8 @@ public class myActionCam : MonoBehaviour {
 		Time.fixedDeltaTime=0.001f;
 		
 		// Invoke delays use scaled time, so 0.01 seconds here takes about one real second at 0.01
-		// scale.
-		Invoke("bulletShow",0.01f);
+		// scale. bulletShow runs on the next frame, so the bullet creeps on until timescaleFunc.
+		Invoke("bulletShow",0f);
 		Invoke("timescaleFunc",0.01f);
 	}
 	void bulletShow ()

@@ -32,9 +32,8 @@ public class stopcartyre : MonoBehaviour {
 		{
 			carrun();
 		}
-		// If no "Soldier" remains, the car moves on even when the tyres were stopped, so carrun
-		// can run twice here.
-		if(GameObject.Find("Soldier")==null)
+		// If no "Soldier" remains, the car moves on even when the tyres were stopped.
+		if(UserInterface.runanimbool1 == false && GameObject.Find("Soldier")==null)
 		{
 			carrun();
 		}

@@ -37,6 +37,11 @@ namespace UnityEngine
 			if (o) Engine.ScheduleDestroy(o, t);
 		}
 
+		public static void DestroyImmediate(Object o)
+		{
+			if (o) Engine.Remove(o);
+		}
+
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject clone = ((GameObject)original).Clone(null);

@@ -128,6 +128,7 @@ public class LevelTests
 			Assert.False(UserInterface.levelCompBool);
 			Run("click " + UI + " scorefun", "wait 2");
 			Assert.True(Active("LevelCompleteGM"));
+			Run("click " + UI + " LevelFailDelayFun", "wait 2");
 			Assert.False(Active("LevelFailGM"));
 			Assert.False(Get<Camera>("AS_ActionCamera").enabled);
 			Assert.Equal(1000 * kills + (level == "Level4" ? 4000 : 0), PlayerPrefs.GetInt("totalcash"));
@@ -143,6 +144,9 @@ public class LevelTests
 		Run("click " + UI + " scorefun", "wait 2");
 		Assert.True(Active("LevelFailGM"));
 		Assert.False(Active("Soldier2"));
+		Run("click " + UI + " scorefun", "wait 2");
+		Assert.False(Active("LevelCompleteGM"));
+		Assert.Equal(0, PlayerPrefs.GetInt("totalcash"));
 
 		Play("Level2");
 		Run("trigger CarStop EnemyCar");

@@ -99,7 +99,9 @@ public class MenuTests
 		Assert.False(Active("quitGO"));
 		Run("click Menu ExitBtnClick", "click Menu nobtnclick");
 		Assert.False(Active("quitGO"));
-		Assert.True(Active("menuButtonGm"));
+		Assert.True(Active("menuButtonGm") && Active("cash"));
+		Run("key escape");
+		Assert.True(Active("quitGO"));
 		Run("click Menu yesbtnclick");
 		Assert.True(Logged("quit") && Engine.QuitRequested);
 	}
@@ -182,8 +184,8 @@ public class MenuTests
 		At("Menu");
 		Run("click Menu startbtnclick");
 		Assert.True(Active("shopManagerGm") && Active("nextbtn0"));
-		Run("click Menu menustartbtn", "click Menu gun2detailbtnclick", "key escape");
-		Assert.True(Active("shopManagerGm"));
+		Run("click Menu gun2detailbtnclick", "click Menu menustartbtn", "key escape");
+		Assert.True(Active("shopManagerGm") && Active("nextbtn0"));
 		Assert.False(Active("L1"));
 		Assert.Equal(0, GunHanddle.gunnumber);
 		Run("key escape");
