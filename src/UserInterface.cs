@@ -446,13 +446,14 @@ public class UserInterface : MonoBehaviour
 	}
 	/// <summary>
 	/// Every call adds 1000, and each level checks for exact totals. Level4 adds another 4000, so
-	/// its first kill makes 5000 and ends the level.
+	/// its first kill makes 5000 and ends the level. After a fail, no total completes a level or
+	/// unlocks the next.
 	/// </summary>
 	public void scorefun(){
 	score=score+1000;
 	
 		if (Application.loadedLevelName.ToString().Equals("Level1")) {
-			if (score == 1000) {
+			if (score == 1000 && !levelFailBool) {
 				Invoke("LevelComDelayFun",3f);
 				Player.SetActive(false);
 				PlayerPrefs.SetInt("Level2Lock",1);
@@ -470,7 +471,7 @@ public class UserInterface : MonoBehaviour
 				run();
 				Invoke("actioncamtrue",1f);
 			}
-			if (score == 2000) {
+			if (score == 2000 && !levelFailBool) {
 				LevelComDelayFun();
 				PlayerPrefs.SetInt("Level3Lock",1);
 			}
@@ -480,14 +481,14 @@ public class UserInterface : MonoBehaviour
 			if (score == 2000){
 				Invoke("actioncamtrue",1f);
 			}
-			if (score == 3000) {
+			if (score == 3000 && !levelFailBool) {
 				LevelComDelayFun();
 				PlayerPrefs.SetInt("Level4Lock",1);
 			}
 		}
 		if (Application.loadedLevelName.ToString().Equals("Level4")) {
 			score=score+4000;
-			if (score == 5000) {
+			if (score == 5000 && !levelFailBool) {
 			LevelComDelayFun();
 				PlayerPrefs.SetInt("Level5Lock",1);
 		}
@@ -512,7 +513,7 @@ public class UserInterface : MonoBehaviour
             {
                 Invoke("actioncamtrue", 1f);
             }
-            if (score == 5000)
+            if (score == 5000 && !levelFailBool)
             {
                 LevelComDelayFun();
                 PlayerPrefs.SetInt("Level6Lock", 1);

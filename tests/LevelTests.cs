@@ -147,6 +147,7 @@ public class LevelTests
 		Run("click " + UI + " scorefun", "wait 2");
 		Assert.False(Active("LevelCompleteGM"));
 		Assert.Equal(0, PlayerPrefs.GetInt("totalcash"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Level3Lock"));
 
 		Play("Level2");
 		Run("trigger CarStop EnemyCar");
