@@ -133,8 +133,8 @@ public class menu : MonoBehaviour
     public static bool adsShowOnce = false;
     private void Awake()
     {
-        // -1 is SleepTimeout.NeverSleep, which keeps the screen awake while the menu is open.
-        Screen.sleepTimeout = -1;
+        // Keeps the screen awake while the menu is open.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         // PlayerPrefs.GetFloat returns 0 for a missing key, so a separate "once" marker detects
         // the first run. A player who later sets music to 0 is not reset to the default, because

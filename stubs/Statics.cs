@@ -118,6 +118,11 @@ namespace UnityEngine
 		public static int sleepTimeout;
 	}
 
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+
 	public static class Random
 	{
 		internal static System.Random source = new System.Random();
